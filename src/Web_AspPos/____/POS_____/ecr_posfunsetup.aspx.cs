@@ -18,11 +18,10 @@ public partial class ECR_PosFunSetup : System.Web.UI.Page
     {
         mainfunc mainf = new mainfunc();
 
-        if (!this.Page.IsPostBack)
-            if (mainf.CheckUserMenu(Session["LoginUserId"].ToString(), Request.QueryString["Sel"]) == 0)
-            {
-                Response.Redirect("MainPage.aspx?Sel=ECR_PosFunSetup");
-            }
+        if (mainf.CheckUserMenu(Convert.ToString(Session["LoginUserId"]), "ECR_PosFunSetup") == 0)
+        {
+            Response.Redirect("MainPage.aspx?Sel=ECR_PosFunSetup");
+        }
     }
 
     protected void ASPxGridView1_InitNewRow(object sender, DevExpress.Web.Data.ASPxDataInitNewRowEventArgs e)
