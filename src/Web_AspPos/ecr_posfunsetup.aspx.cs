@@ -27,13 +27,13 @@ public partial class ECR_PosFunSetup : System.Web.UI.Page
     protected void ASPxGridView1_InitNewRow(object sender, DevExpress.Web.Data.ASPxDataInitNewRowEventArgs e)
     {
         mainfunc mainf = new mainfunc();
-        e.NewValues["MsgId"] = (object)mainf.GetNewID();
+        e.NewValues["MsgId"] = mainf.GetNewID();
     }
 
     protected void ASPxGridView1_RowInserting(object sender, ASPxDataInsertingEventArgs e)
     {
         mainfunc mainf = new mainfunc();
-        e.NewValues["MsgId"] = (object)mainf.GetNewID();
+        e.NewValues["MsgId"] = mainf.GetNewID();
     }
 
     protected void ASPxGridView1_RowValidating(object sender, DevExpress.Web.Data.ASPxDataValidationEventArgs e)
@@ -134,7 +134,7 @@ public partial class ECR_PosFunSetup : System.Web.UI.Page
         if ((gv != null) && (e.DataColumn.FieldName == "VOID_CODE"))
         {
             ASPxLabel LabelStat1 = gv.FindRowCellTemplateControl(e.VisibleIndex, e.DataColumn, "labVOID_CODE") as ASPxLabel;
-            int StatusFlag = (int)Convert.ToInt32(e.CellValue.ToString());
+            int StatusFlag = Convert.ToInt32(e.CellValue.ToString());
 
             if (StatusFlag == 0)
             {
